@@ -1,0 +1,95 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class HandsMoveSaber : MonoBehaviour
+{
+    [NonSerialized]
+    public static bool defendendo;
+    [NonSerialized]
+    public static AudioSource saberOn;
+    [NonSerialized]
+    public static AudioSource saberSwing;
+    [NonSerialized]
+    public static AudioSource saberIgnition;
+    [NonSerialized]
+    public static UnityScript.Lang.Array sons = new UnityScript.Lang.Array();
+    [NonSerialized]
+    public static bool ligado;
+
+    public virtual void Start()
+    {
+        // The component order decides each sound's role: index 0 is ignition, 1 is the hum and 2
+        // is the swing. There must be at least three AudioSources, or the indexing fails.
+        sons = (UnityScript.Lang.Array)(System.Array)GetComponents(typeof(AudioSource));
+        saberOn = (AudioSource)sons[1];
+        saberSwing = (AudioSource)sons[2];
+        saberIgnition = (AudioSource)sons[0];
+        defendendo = false;
+        ligado = false;
+    }
+
+    public virtual void Update()
+    {
+        if (ligado)
+        {
+            // While the left button is held, "Ataque" and the swing sound restart every frame.
+            // Attack takes priority over defend.
+            if (Input.GetMouseButton(0))
+            {
+                print("ligado");
+                animation.Play("Ataque");
+                defendendo = false;
+                saberSwing.Play();
+            }
+            else
+            {
+                if (Input.GetMouseButton(1))
+                {
+                    // The defend flag makes "AtaqueEspecial" start once per hold and not restart
+                    // each frame.
+                    if (!defendendo)
+                    {
+                        defendendo = true;
+                        animation.Play("AtaqueEspecial");
+                    }
+                }
+                else
+                {
+                    // Running waits for both attack animations to finish, so walking cannot
+                    // interrupt a swing.
+                    if (Input.GetAxis("Vertical") + Input.GetAxis("Horizontal") != 0 && !animation.IsPlaying("Ataque") && !animation.IsPlaying("AtaqueEspecial"))
+                    {
+                        animation.Play("Run");
+                        defendendo = false;
+                    }
+                }
+            }
+        }
+    }
+
+    public virtual void SaberOn()
+    {
+        ligado = true;
+        saberIgnition.Play();
+        saberOn.Play();
+    }
+
+    public virtual void SaberOff()
+    {
+        ligado = false;
+        saberIgnition.Stop();
+        saberOn.Stop();
+    }
+
+    public virtual bool GetDefendendo()
+    {
+        return defendendo;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,338 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
+
+/// <summary>
+/// Tracks the player's grid cell and path, handles chest, portal and fire triggers, and runs the
+/// death flight.
+/// </summary>
+[Serializable]
+public class PlayerMoves : MonoBehaviour
+{
+	[NonSerialized()]
+	public static float minDistance = 2.5f;
+
+	[NonSerialized()]
+	public static Array posicaoPassada;
+
+	[NonSerialized()]
+	public static Array posicaoAtual;
+
+	/// <summary>
+	/// Grid cell size taken from the scene manager; it is boxed, so arithmetic with it goes through
+	/// the Boo runtime.
+	/// </summary>
+	[NonSerialized()]
+	public static object unidade;
+
+	/// <summary>
+	/// Path of grid cells from the start cell; stepping back to the previous cell pops the last
+	/// one, so it stays a route without immediate backtracks.
+	/// </summary>
+	[NonSerialized()]
+	public static Array percurso;
+
+	[NonSerialized()]
+	public static bool morto;
+
+	[NonSerialized()]
+	public static bool voando;
+
+	[NonSerialized()]
+	public static Vector3 direcaoVoa;
+
+	[NonSerialized()]
+	public static Vector3 rodaVector;
+
+	public Transform blood;
+
+	public Transform sceneManager;
+
+	/// <summary>
+	/// All state is static, so Start resets it for a new round; the starting cell [0, 0] is the
+	/// first path entry.
+	/// </summary>
+	public virtual void Start()
+	{
+		PlayerMoves.posicaoPassada = new Array(1);
+		PlayerMoves.posicaoAtual = new Array(1);
+		PlayerMoves.percurso = new Array();
+		PlayerMoves.morto = false;
+		PlayerMoves.voando = false;
+		PlayerMoves.rodaVector = new Vector3(UnityEngine.Random.Range(0, 180), UnityEngine.Random.Range(0, 180), UnityEngine.Random.Range(0, 180));
+		PlayerMoves.posicaoPassada[0] = new int[2];
+		PlayerMoves.posicaoAtual[0] = new int[2];
+		PlayerMoves.percurso.push(PlayerMoves.posicaoAtual[0]);
+		// Cell size must be read before Update runs, or the subtraction loop has no unit.
+		PlayerMoves.unidade = ((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).getUnidade();
+	}
+
+	public virtual void Update()
+	{
+		if (!PlayerMoves.voando)
+		{
+			float num = this.transform.position.x;
+			float num2 = this.transform.position.z;
+			bool flag = false;
+			bool flag2 = false;
+			int num4 = 0;
+			int num5 = 0;
+			// Copies the current cell before recomputing it, so a change of cell can be detected
+			// below.
+			PlayerMoves.posicaoPassada[0] = new object[]
+			{
+				RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
+				{
+					0
+				}),
+				RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
+				{
+					1
+				})
+			};
+			// Counts how many whole units fit before each coordinate reaches zero or less. With
+			// unit 4, x = 9 gives 9→5→1→-3, so the cell index is 2; x at or below zero gives 0.
+			while (!flag || !flag2)
+			{
+				if (!flag)
+				{
+					num = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", num, PlayerMoves.unidade));
+					if (!(num > 0f))
+					{
+						flag = true;
+					}
+					else
+					{
+						num4++;
+					}
+				}
+				if (!flag2)
+				{
+					num2 = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", num2, PlayerMoves.unidade));
+					if (!(num2 > 0f))
+					{
+						flag2 = true;
+					}
+					else
+					{
+						num5++;
+					}
+				}
+			}
+			PlayerMoves.posicaoAtual[0] = new int[]
+			{
+				num4,
+				num5
+			};
+			// The path is updated only when the cell changes, not on every frame.
+			if (!RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
+			{
+				0
+			}), RuntimeServices.GetSlice(PlayerMoves.posicaoPassada[0], string.Empty, new object[]
+			{
+				0
+			})) || !RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
+			{
+				1
+			}), RuntimeServices.GetSlice(PlayerMoves.posicaoPassada[0], string.Empty, new object[]
+			{
+				1
+			})))
+			{
+				// If the new cell equals the one before last, the player walked back, so the last
+				// cell is dropped instead of being added.
+				if (((ICollection)PlayerMoves.percurso).Count > 1)
+				{
+					if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.percurso[((ICollection)PlayerMoves.percurso).Count - 2], string.Empty, new object[]
+					{
+						0
+					}), RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
+					{
+						0
+					})) && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.percurso[((ICollection)PlayerMoves.percurso).Count - 2], string.Empty, new object[]
+					{
+						1
+					}), RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
+					{
+						1
+					})))
+					{
+						PlayerMoves.percurso.pop();
+					}
+					else
+					{
+						PlayerMoves.percurso.push(PlayerMoves.posicaoAtual[0]);
+					}
+				}
+				else
+				{
+					PlayerMoves.percurso.push(PlayerMoves.posicaoAtual[0]);
+				}
+			}
+			if (Input.GetMouseButtonDown(0))
+			{
+				GameObject gameObject = GameObject.Find("Chest(Clone)");
+				// The chest only responds within minDistance (2.5) units of the player.
+				if (gameObject != null && !(Vector3.Distance(this.transform.position, gameObject.transform.position) >= PlayerMoves.minDistance))
+				{
+					gameObject.transform.Find("Artefato").audio.Play();
+					gameObject.transform.Find("Artefato").particleSystem.Stop();
+					((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).CriaPortal();
+					((MinotauroMoves)GameObject.Find("Minotauro").GetComponent(typeof(MinotauroMoves))).StartChase(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 30f, gameObject.transform.position.z), gameObject.transform.rotation.eulerAngles);
+				}
+			}
+		}
+		else
+		{
+			// While dying, the body drifts along direcaoVoa and spins by the random rodaVector.
+			this.transform.Translate(PlayerMoves.direcaoVoa * Time.deltaTime, Space.World);
+			this.transform.Rotate(PlayerMoves.rodaVector * Time.deltaTime, Space.World);
+		}
+	}
+
+	/// <summary>
+	/// Branch order matters: a dead player stops flying on any non-Minotaur contact and cannot win
+	/// through the portal afterwards.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (PlayerMoves.morto && other.gameObject.tag != "Minotauro")
+		{
+			PlayerMoves.voando = false;
+			// Lays the body on its side by rotating 90 degrees around Z.
+			this.transform.rotation = Quaternion.AngleAxis(90f, new Vector3(0f, 0f, 1f));
+		}
+		else
+		{
+			if (!PlayerMoves.morto && other.gameObject.tag == "Portal")
+			{
+				this.transform.audio.Play();
+				// The delay lets the portal sound play before the scene changes.
+				this.Invoke("Win", 1.5f);
+			}
+			else
+			{
+				if (other.gameObject.tag == "Chest")
+				{
+					((Chest)other.GetComponent(typeof(Chest))).OpenChest();
+				}
+				else
+				{
+					// Lighting needs the left button held while the hands are lighting; when that
+					// applies, the put-out check below is skipped.
+					if (Input.GetMouseButton(0) && ((HandsMove)this.transform.GetComponentInChildren(typeof(HandsMove))).GetAcendendo())
+					{
+						if (other.gameObject.tag == "Fogo1" || other.gameObject.tag == "Fogo2")
+						{
+							((FogoScript)other.GetComponent(typeof(FogoScript))).AcendeFogo();
+							return;
+						}
+					}
+					if (Input.GetMouseButton(1) && (other.gameObject.tag == "Fogo1" || other.gameObject.tag == "Fogo2"))
+					{
+						((FogoScript)other.GetComponent(typeof(FogoScript))).ApagaFogo();
+						return;
+					}
+					if (other.gameObject.tag == "PortalSecreto")
+					{
+						// Fixed position the secret portal moves the player to.
+						this.transform.position = new Vector3(2.335058f, 1.865702f, 1.689157f);
+						this.transform.audio.Play();
+						GameObject.Find("House(Clone)").SetActive(false);
+						((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).setCasaCriada();
+					}
+					else if (other.gameObject.tag == "Limbo")
+					{
+						this.Invoke("EndGame", 2f);
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void EndGame()
+	{
+		Application.LoadLevel("loose");
+	}
+
+	public virtual void Win()
+	{
+		Application.LoadLevel("win");
+	}
+
+	/// <summary>
+	/// Stops input, attaches three blood effects to the player and starts the death flight; the
+	/// loss scene loads after 4 seconds.
+	/// </summary>
+	public virtual void Morre()
+	{
+		((FPSInputController)this.transform.GetComponent(typeof(FPSInputController))).setMorto(true);
+		object obj = null;
+		Quaternion rotation = default(Quaternion);
+		rotation = Quaternion.AngleAxis(90f, new Vector3(0f, 0f, 1f));
+		obj = UnityEngine.Object.Instantiate(this.blood, this.transform.position, rotation);
+		Transform transform = this.transform;
+		object property = UnityRuntimeServices.GetProperty(obj, "transform");
+		// Each blood instance is parented to the player so it moves with the flying body.
+		RuntimeServices.SetProperty(property, "parent", transform);
+		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(obj, "transform", property)}));
+		obj = UnityEngine.Object.Instantiate(this.blood, new Vector3(this.transform.position.x, this.transform.position.y + 1f, this.transform.position.z), this.transform.rotation);
+		Transform transform2 = this.transform;
+		object property2 = UnityRuntimeServices.GetProperty(obj, "transform");
+		RuntimeServices.SetProperty(property2, "parent", transform2);
+		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(obj, "transform", property2)}));
+		rotation = Quaternion.AngleAxis(45f, new Vector3(0f, 0f, 1f));
+		obj = UnityEngine.Object.Instantiate(this.blood, this.transform.position, rotation);
+		Transform transform3 = this.transform;
+		object property3 = UnityRuntimeServices.GetProperty(obj, "transform");
+		RuntimeServices.SetProperty(property3, "parent", transform3);
+		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(obj, "transform", property3)}));
+		// Set last, so the flight and the "dead" trigger branch apply only after the effects are
+		// spawned.
+		PlayerMoves.morto = true;
+		PlayerMoves.voando = true;
+		this.Invoke("EndGame", 4f);
+	}
+
+	public virtual void printPercurso()
+	{
+		object current = null;
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(PlayerMoves.percurso);
+		while (enumerator.MoveNext())
+		{
+			current = enumerator.Current;
+			MonoBehaviour.print(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "[", RuntimeServices.GetSlice(current, string.Empty, new object[]
+			{
+				0
+			})), ", "), RuntimeServices.GetSlice(current, string.Empty, new object[]
+			{
+				1
+			})), "]"));
+			current = UnityRuntimeServices.Update(enumerator, current);
+		}
+	}
+
+	public virtual Array getPercurso()
+	{
+		return PlayerMoves.percurso;
+	}
+
+	public virtual void SetDirecaoVoa(Vector3 vetor)
+	{
+		PlayerMoves.direcaoVoa = vetor;
+	}
+
+	public virtual void setIsGhost(bool valor)
+	{
+		((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).setIsGhost(valor);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
