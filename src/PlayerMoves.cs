@@ -229,13 +229,13 @@ public class PlayerMoves : MonoBehaviour
 					{
 						if (other.gameObject.tag == "Fogo1" || other.gameObject.tag == "Fogo2")
 						{
-							((FogoScript)other.GetComponent(typeof(FogoScript))).AcendeFogo();
+							((FireScript)other.GetComponent(typeof(FireScript))).AcendeFogo();
 							return;
 						}
 					}
 					if (Input.GetMouseButton(1) && (other.gameObject.tag == "Fogo1" || other.gameObject.tag == "Fogo2"))
 					{
-						((FogoScript)other.GetComponent(typeof(FogoScript))).ApagaFogo();
+						((FireScript)other.GetComponent(typeof(FireScript))).ApagaFogo();
 						return;
 					}
 					if (other.gameObject.tag == "PortalSecreto")

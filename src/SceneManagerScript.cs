@@ -3,6 +3,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using Array = UnityScript.Lang.Array;
 using Object = UnityEngine.Object;
+using Random = UnityEngine.Random;
 
 [Serializable]
 public class SceneManagerScript : MonoBehaviour
