@@ -13,6 +13,11 @@ public static class Jogo
 	public static void Carrega(string cena, int seed = 3)
 	{
 		Scenes.Register();
+		// Statics outlive a scene, as in the engine; a test starts as a new game process would.
+		PlayerConfigs.fireOn = true;
+		PlayerConfigs.lightSaberOn = PlayerConfigs.ringOn = PlayerConfigs.lightSaberCollected = PlayerConfigs.ringCollected = false;
+		HandsMove.acendendo = false;
+		Buraco.casaCriada = false;
 		Engine.Quit = false;
 		Engine.Release();
 		UnityEngine.Random.seed = seed;
