@@ -246,8 +246,8 @@ public class MinotauroMoves : MonoBehaviour
 				if(!apanhando)
 				{
 					var vetor = new Vector3();
-					// Knockback pushes the player opposite to the monster's travel direction, at
-					// five times base speed.
+					// Knockback pushes the player the way the monster was going, at five times
+					// base speed.
 					if(direction == 0)
 						vetor = new Vector3(-baseSpeed*5, 0, 0);
 					else if(direction == 1)
