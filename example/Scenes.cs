@@ -69,7 +69,7 @@ public static class Scenes
 		Make("hands2", Vector3.zero, jogador, null, typeof(HandsMove), typeof(Animation), typeof(Renderer));
 		GameObject sabre = Make("handsSaber", Vector3.zero, jogador, null, typeof(HandsMoveSaber), typeof(Animation), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(Renderer));
 		Transform lamina = Make("Lamina", Vector3.zero, Make("Cabo", Vector3.zero, sabre.transform, null, typeof(Renderer)).transform, null, typeof(Renderer)).transform;
-		Box(Make("LightSaber", new Vector3(0f, 0f, 1f), lamina, "LightSaber", typeof(Renderer)), new Vector3(0.2f, 0.2f, 1.2f), true);
+		Box(Make("LightSaber", new Vector3(0f, -0.5f, 1f), lamina, "LightSaber", typeof(Renderer)), new Vector3(0.2f, 0.2f, 1.2f), true);
 		Transform anel = Make("handsRing", Vector3.zero, jogador, null, typeof(HandsMoveRing), typeof(Animation), typeof(AudioSource)).transform;
 		Make("ArmRing1", Vector3.zero, anel, null, typeof(Renderer));
 		Make("ArmRing2", Vector3.zero, anel, null, typeof(Renderer));
