@@ -72,7 +72,7 @@ public static class Program
 	/// <summary>The loaded scene, each active object whose name holds the text, then the on-screen texts.</summary>
 	private static void Look(string text)
 	{
-		Console.WriteLine("scene " + Application.loadedLevelName);
+		Console.WriteLine("scene " + Application.loadedLevelName + " ambient " + RenderSettings.ambientLight + (Screen.showCursor ? " cursor shown" : " cursor hidden"));
 		foreach (GameObject item in Engine.Objects.ToArray())
 		{
 			if (!item.activeInHierarchy || !item.name.Contains(text))
@@ -97,7 +97,17 @@ public static class Program
 			}
 			if (item.light != null)
 			{
-				line += " light " + item.light.intensity;
+				line += " light " + item.light.intensity + " " + item.light.color;
+			}
+			ParticleSystem particles = item.GetComponent<ParticleSystem>();
+			if (particles != null && particles.isPlaying)
+			{
+				line += " particles";
+			}
+			Renderer shown = item.GetComponent<Renderer>();
+			if (shown != null)
+			{
+				line += (shown.enabled ? " shown " : " hidden ") + shown.material.color;
 			}
 			Console.WriteLine(line);
 		}

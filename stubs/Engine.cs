@@ -43,7 +43,9 @@ namespace UnityEngine
 			behaviours.Clear();
 			invokes.Clear();
 			destroyed.Clear();
+			texts.Clear();
 			Physics.touching.Clear();
+			RenderSettings.ambientLight = default(Color);
 			Application.loadedLevelName = name;
 			Console.WriteLine("scene " + name);
 			Scenes[name]();
