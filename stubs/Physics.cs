@@ -109,7 +109,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
 	}
 
 	public static class Physics
@@ -214,7 +213,6 @@ namespace UnityEngine
 				{
 					nearest = enter;
 					hitInfo.collider = collider;
-					hitInfo.distance = enter;
 				}
 			}
 			return hitInfo.collider != null;
