@@ -153,15 +153,22 @@ namespace UnityEngine
 		{
 			foreach (GameObject gone in destroyed)
 			{
-				foreach (Component part in gone.transform.GetComponentsInChildren(typeof(Transform)))
-				{
-					part.gameObject.gone = true;
-				}
+				MarkGone(gone.transform);
 			}
 			destroyed.Clear();
 			objects.RemoveAll(o => o.gone);
 			behaviours.RemoveAll(b => b.gameObject.gone);
 			invokes.RemoveAll(i => i.target.gameObject.gone);
+		}
+
+		/// <summary>The object and all its children, active or not, go.</summary>
+		private static void MarkGone(Transform part)
+		{
+			part.gameObject.gone = true;
+			foreach (Transform child in part.children)
+			{
+				MarkGone(child);
+			}
 		}
 
 		/// <summary>Calls a script's method by name, if it has one, as the engine sends its messages.</summary>
