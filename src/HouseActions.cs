@@ -154,10 +154,12 @@ public class HouseActions : MonoBehaviour
 
     public virtual void changeAction()
     {
-        // This runs on the main thread, so the animation cannot advance during this loop. If a
-        // clip is still playing, the loop never exits.
-        while (animation.isPlaying)
+        // This runs on the main thread, so it cannot wait here for a clip to end: while one still
+        // plays, it tries again on the next frame.
+        if (animation.isPlaying)
         {
+            Invoke("changeAction", 0);
+            return;
         }
         if (HouseActions.estado == 9)
         {

@@ -29,12 +29,16 @@ public class LoadScene : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.skin.font = fonte;
-        // A new 1×1 texture is built on every OnGUI call, which runs several times per frame.
-        texture = new Texture2D(1, 1);
-        // On a 1×1 texture, (1,1) is outside the pixel grid. The default wrap mode repeats, so it
-        // lands on the only pixel.
-        texture.SetPixel(1, 1, Color.grey);
-        texture.Apply();
+        // The 1×1 texture is built on the first OnGUI call only, since OnGUI runs several times
+        // per frame.
+        if (texture == null)
+        {
+            texture = new Texture2D(1, 1);
+            // On a 1×1 texture, (1,1) is outside the pixel grid. The default wrap mode repeats, so
+            // it lands on the only pixel.
+            texture.SetPixel(1, 1, Color.grey);
+            texture.Apply();
+        }
         style.normal.background = texture;
         // tamCaixa / 2 is integer division, so odd widths shift the box half a pixel left of
         // centre.

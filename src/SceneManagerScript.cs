@@ -143,7 +143,7 @@ public class SceneManagerScript : MonoBehaviour
 		for (int i = 0; i < arvore.length; i++)
 		{
 			// Only the first node with the maximum gets the chest, because of the break below.
-			if (RuntimeServices.EqualityOperator(Campo(i, 0), maior))
+			if (!RuntimeServices.EqualityOperator(arvore[i], null) && RuntimeServices.EqualityOperator(Campo(i, 0), maior))
 			{
 				// The chest's node is recorded so that VerificaPosicao keeps the extras at least
 				// distanciaMinima cells away from it.

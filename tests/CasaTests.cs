@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -171,5 +172,13 @@ public class CasaTests
 		HouseActions.estado = 10;
 		morador.changeAction();
 		Assert.Equal(HouseActions.action == 0 ? 7 : 8, HouseActions.estado);
+		// A choice due while a clip still plays waits for the clip to end.
+		Engine.Frame();
+		morador.animation.Play("SofaCama");
+		HouseActions.estado = 9;
+		Assert.True(Task.Run(morador.changeAction).Wait(2000));
+		Assert.Equal(9, HouseActions.estado);
+		Engine.Run(1f);
+		Assert.Contains(HouseActions.estado, new[] { 1, 2 });
 	}
 }

@@ -92,7 +92,8 @@ public class LabirintoTests
 	{
 		Jogo.Carrega("labirinto");
 		Engine.Objects.Single(o => o.name == "Chest(Clone)").SetActive(false);
-		SceneManagerScript.arvore = new Array(new object[] { 0, -1, 1, -1, -1, 5 + dx, 5 + dz }, new object[] { 1, 0, -1, -1, -1, 5, 5 });
+		// The empty node before the deepest one is skipped.
+		SceneManagerScript.arvore = new Array(new object[] { 0, -1, 2, -1, -1, 5 + dx, 5 + dz }, null, new object[] { 1, 0, -1, -1, -1, 5, 5 });
 		((SceneManagerScript)Jogo.Acha("SceneManager").GetComponent(typeof(SceneManagerScript))).CriaBau();
 		Transform chest = Jogo.Acha("Chest(Clone)").transform;
 		Assert.Equal(new Vector3(27.5f, 0.5f, 27.5f), chest.position);

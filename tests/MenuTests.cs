@@ -70,6 +70,10 @@ public class MenuTests
 	public void InstructionsShowEveryRowInTheBoxAndStartLoadsTheMaze()
 	{
 		Jogo.Carrega("load");
+		LoadScene instrucoes = (LoadScene)Jogo.Acha("Instructions").GetComponent(typeof(LoadScene));
+		Texture2D fundo = instrucoes.texture;
+		Engine.Frame();
+		Assert.Same(fundo, instrucoes.texture);
 		Rect caixa = Engine.Texts.Single(t => t.Text == "Instructions:").Rect;
 		var linhas = Engine.Texts.Where(t => t.Text != "Instructions:" && t.Text != "Start!").ToList();
 		Assert.Equal(12, linhas.Count);
