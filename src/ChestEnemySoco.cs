@@ -20,28 +20,29 @@ public class ChestEnemySoco : MonoBehaviour {
 			Vector3 direcao;
 			direcao = new Vector3();
 			float forca = 2f;
-			// Exact angle checks. Any yaw that is not 0, 90, 180 or 270 leaves the push direction
-			// as zero.
-			if( chestEnemy.rotation.eulerAngles.y == 90 )
+			// The yaw read back from the rotation may lie a little off its right angle, so it is
+			// rounded. Any yaw that is not 0, 90, 180 or 270 leaves the push direction as zero.
+			float angulo = Mathf.Round( chestEnemy.rotation.eulerAngles.y );
+			if( angulo == 90 )
 			{
 				// Push strength is forca * 5 = 10 units, away from the side the chest faces.
 				direcao = new Vector3( - forca * 5, 0, 0 );
 			}
 			else
 			{
-				if( chestEnemy.rotation.eulerAngles.y == 0 )
+				if( angulo == 0 )
 				{
 					direcao = new Vector3( 0, 0, - forca * 5 );
 				}
 				else
 				{
-					if( chestEnemy.rotation.eulerAngles.y == 270 )
+					if( angulo == 270 )
 					{
 						direcao = new Vector3( forca * 5, 0, 0 );
 					}
 					else
 					{
-						if( chestEnemy.rotation.eulerAngles.y == 180 )
+						if( angulo == 180 )
 						{
 							direcao = new Vector3( 0, 0, forca * 5 );
 						}

@@ -27,9 +27,8 @@ public class HandsMove : MonoBehaviour
         }
         else
         {
-            // Opposing inputs cancel out: W plus A sums to 0 here, so that case stops the
-            // animation just as standing still does.
-            if (Input.GetAxis("Vertical") + Input.GetAxis("Horizontal") != 0)
+            // Either axis away from 0, diagonals such as W plus A included, plays "Run".
+            if (Input.GetAxis("Vertical") != 0 || Input.GetAxis("Horizontal") != 0)
             {
                 animation.Play("Run");
                 acendendo = false;

@@ -25,7 +25,7 @@ public class HandsMoveRing : MonoBehaviour
     public virtual void Update()
     {
         // "Run" waits until "ColocaAnel" is over, so moving does not cut off the ring animation.
-        if (Input.GetAxis("Vertical") + Input.GetAxis("Horizontal") != 0 && !animation.IsPlaying("ColocaAnel"))
+        if ((Input.GetAxis("Vertical") != 0 || Input.GetAxis("Horizontal") != 0) && !animation.IsPlaying("ColocaAnel"))
         {
             animation.Play("Run");
         }
@@ -36,13 +36,14 @@ public class HandsMoveRing : MonoBehaviour
         ativado = true;
         animation.Play("ColocaAnel");
         // The invisible look starts one second after the animation begins. SetOff within that
-        // second does not cancel the pending Invoke.
+        // second cancels it.
         Invoke("FicaInvisivel", 1.0f);
     }
 
     public virtual void SetOff()
     {
         ativado = false;
+        CancelInvoke("FicaInvisivel");
         FicaVisivel();
     }
 

@@ -35,14 +35,17 @@ public class HandsMoveSaber : MonoBehaviour
     {
         if (ligado)
         {
-            // While the left button is held, "Ataque" and the swing sound restart every frame.
-            // Attack takes priority over defend.
+            // While the left button is held, "Ataque" and the swing sound start again each time
+            // the swing ends. Attack takes priority over defend.
             if (Input.GetMouseButton(0))
             {
                 print("ligado");
-                animation.Play("Ataque");
+                if (!animation.IsPlaying("Ataque"))
+                {
+                    animation.Play("Ataque");
+                    saberSwing.Play();
+                }
                 defendendo = false;
-                saberSwing.Play();
             }
             else
             {
@@ -58,12 +61,12 @@ public class HandsMoveSaber : MonoBehaviour
                 }
                 else
                 {
-                    // Running waits for both attack animations to finish, so walking cannot
-                    // interrupt a swing.
-                    if (Input.GetAxis("Vertical") + Input.GetAxis("Horizontal") != 0 && !animation.IsPlaying("Ataque") && !animation.IsPlaying("AtaqueEspecial"))
+                    // Releasing the right button ends the defence. Running waits for both attack
+                    // animations to finish, so walking cannot interrupt a swing.
+                    defendendo = false;
+                    if ((Input.GetAxis("Vertical") != 0 || Input.GetAxis("Horizontal") != 0) && !animation.IsPlaying("Ataque") && !animation.IsPlaying("AtaqueEspecial"))
                     {
                         animation.Play("Run");
-                        defendendo = false;
                     }
                 }
             }

@@ -663,8 +663,10 @@ public class MinotauroMoves : MonoBehaviour
 		var aux = UnityEngine.Random.Range(2, 4);
 		((AudioSource)sons[aux]).Play();
 		aux = UnityEngine.Random.Range(8, 30);
-		// Reschedules itself every 8 to 29 seconds; Random.Range with ints excludes the upper
-		// bound, so the roar is sons 2 or 3.
+		// Reschedules itself every 8 to 29 seconds, in place of a roar still pending, so one chain
+		// runs however often it is called; Random.Range with ints excludes the upper bound, so the
+		// roar is sons 2 or 3.
+		CancelInvoke("RandomRoar");
 		Invoke("RandomRoar", aux);
 	}
 	public virtual void VerificaAtaque()

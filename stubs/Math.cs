@@ -1,5 +1,5 @@
 // A plain stand-in of the Unity 4 engine (namespace UnityEngine) for running the game's scripts here:
-// the value types Vector3, Quaternion, Color and Rect, with only the members that the scripts call.
+// the value types Vector3, Quaternion, Color and Rect, and Mathf, with only the members that the scripts call.
 using System;
 
 namespace UnityEngine
@@ -179,5 +179,13 @@ namespace UnityEngine
 		}
 
 		public override string ToString() { return string.Format("({0:0.#}, {1:0.#}, {2:0.#}, {3:0.#})", x, y, width, height); }
+	}
+
+	public static class Mathf
+	{
+		public static float Round(float f)
+		{
+			return (float)Math.Round(f);
+		}
 	}
 }

@@ -282,6 +282,11 @@ namespace UnityEngine
 			Engine.invokes.RemoveAll(i => i.target == this);
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
+
 		public static void print(object message)
 		{
 			Console.WriteLine(message);
