@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -176,7 +176,9 @@ public class CasaTests
 		Engine.Frame();
 		morador.animation.Play("SofaCama");
 		HouseActions.estado = 9;
-		Assert.True(Task.Run(morador.changeAction).Wait(2000));
+		Thread escolha = new Thread(morador.changeAction) { IsBackground = true };
+		escolha.Start();
+		Assert.True(escolha.Join(2000));
 		Assert.Equal(9, HouseActions.estado);
 		Engine.Run(1f);
 		Assert.Contains(HouseActions.estado, new[] { 1, 2 });
