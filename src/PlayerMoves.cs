@@ -76,12 +76,12 @@ public class PlayerMoves : MonoBehaviour
 	{
 		if (!PlayerMoves.voando)
 		{
-			float num = this.transform.position.x;
-			float num2 = this.transform.position.z;
-			bool flag = false;
-			bool flag2 = false;
-			int num4 = 0;
-			int num5 = 0;
+			float restoX = this.transform.position.x;
+			float restoZ = this.transform.position.z;
+			bool fimX = false;
+			bool fimZ = false;
+			int celulaX = 0;
+			int celulaZ = 0;
 			// Copies the current cell before recomputing it, so a change of cell can be detected
 			// below.
 			PlayerMoves.posicaoPassada[0] = new object[]
@@ -97,37 +97,37 @@ public class PlayerMoves : MonoBehaviour
 			};
 			// Counts how many whole units fit before each coordinate reaches zero or less. With
 			// unit 4, x = 9 gives 9→5→1→-3, so the cell index is 2; x at or below zero gives 0.
-			while (!flag || !flag2)
+			while (!fimX || !fimZ)
 			{
-				if (!flag)
+				if (!fimX)
 				{
-					num = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", num, PlayerMoves.unidade));
-					if (!(num > 0f))
+					restoX = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", restoX, PlayerMoves.unidade));
+					if (!(restoX > 0f))
 					{
-						flag = true;
+						fimX = true;
 					}
 					else
 					{
-						num4++;
+						celulaX++;
 					}
 				}
-				if (!flag2)
+				if (!fimZ)
 				{
-					num2 = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", num2, PlayerMoves.unidade));
-					if (!(num2 > 0f))
+					restoZ = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", restoZ, PlayerMoves.unidade));
+					if (!(restoZ > 0f))
 					{
-						flag2 = true;
+						fimZ = true;
 					}
 					else
 					{
-						num5++;
+						celulaZ++;
 					}
 				}
 			}
 			PlayerMoves.posicaoAtual[0] = new int[]
 			{
-				num4,
-				num5
+				celulaX,
+				celulaZ
 			};
 			// The path is updated only when the cell changes, not on every frame.
 			if (!RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
@@ -146,15 +146,15 @@ public class PlayerMoves : MonoBehaviour
 			{
 				// If the new cell equals the one before last, the player walked back, so the last
 				// cell is dropped instead of being added.
-				if (((ICollection)PlayerMoves.percurso).Count > 1)
+				if (PlayerMoves.percurso.Count > 1)
 				{
-					if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.percurso[((ICollection)PlayerMoves.percurso).Count - 2], string.Empty, new object[]
+					if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.percurso[PlayerMoves.percurso.Count - 2], string.Empty, new object[]
 					{
 						0
 					}), RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
 					{
 						0
-					})) && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.percurso[((ICollection)PlayerMoves.percurso).Count - 2], string.Empty, new object[]
+					})) && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(PlayerMoves.percurso[PlayerMoves.percurso.Count - 2], string.Empty, new object[]
 					{
 						1
 					}), RuntimeServices.GetSlice(PlayerMoves.posicaoAtual[0], string.Empty, new object[]
@@ -176,14 +176,14 @@ public class PlayerMoves : MonoBehaviour
 			}
 			if (Input.GetMouseButtonDown(0))
 			{
-				GameObject gameObject = GameObject.Find("Chest(Clone)");
+				GameObject bau = GameObject.Find("Chest(Clone)");
 				// The chest only responds within minDistance (2.5) units of the player.
-				if (gameObject != null && !(Vector3.Distance(this.transform.position, gameObject.transform.position) >= PlayerMoves.minDistance))
+				if (bau != null && !(Vector3.Distance(this.transform.position, bau.transform.position) >= PlayerMoves.minDistance))
 				{
-					gameObject.transform.Find("Artefato").audio.Play();
-					gameObject.transform.Find("Artefato").particleSystem.Stop();
+					bau.transform.Find("Artefato").audio.Play();
+					bau.transform.Find("Artefato").particleSystem.Stop();
 					((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).CriaPortal();
-					((MinotauroMoves)GameObject.Find("Minotauro").GetComponent(typeof(MinotauroMoves))).StartChase(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 30f, gameObject.transform.position.z), gameObject.transform.rotation.eulerAngles);
+					((MinotauroMoves)GameObject.Find("Minotauro").GetComponent(typeof(MinotauroMoves))).StartChase(new Vector3(bau.transform.position.x, bau.transform.position.y + 30f, bau.transform.position.z), bau.transform.rotation.eulerAngles);
 				}
 			}
 		}
@@ -272,26 +272,23 @@ public class PlayerMoves : MonoBehaviour
 	public virtual void Morre()
 	{
 		((FPSInputController)this.transform.GetComponent(typeof(FPSInputController))).setMorto(true);
-		object obj = null;
+		object sangue = null;
 		Quaternion rotation = default(Quaternion);
 		rotation = Quaternion.AngleAxis(90f, new Vector3(0f, 0f, 1f));
-		obj = UnityEngine.Object.Instantiate(this.blood, this.transform.position, rotation);
-		Transform transform = this.transform;
-		object property = UnityRuntimeServices.GetProperty(obj, "transform");
+		sangue = UnityEngine.Object.Instantiate(this.blood, this.transform.position, rotation);
+		object transformSangue = UnityRuntimeServices.GetProperty(sangue, "transform");
 		// Each blood instance is parented to the player so it moves with the flying body.
-		RuntimeServices.SetProperty(property, "parent", transform);
-		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(obj, "transform", property)}));
-		obj = UnityEngine.Object.Instantiate(this.blood, new Vector3(this.transform.position.x, this.transform.position.y + 1f, this.transform.position.z), this.transform.rotation);
-		Transform transform2 = this.transform;
-		object property2 = UnityRuntimeServices.GetProperty(obj, "transform");
-		RuntimeServices.SetProperty(property2, "parent", transform2);
-		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(obj, "transform", property2)}));
+		RuntimeServices.SetProperty(transformSangue, "parent", this.transform);
+		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(sangue, "transform", transformSangue)}));
+		sangue = UnityEngine.Object.Instantiate(this.blood, new Vector3(this.transform.position.x, this.transform.position.y + 1f, this.transform.position.z), this.transform.rotation);
+		transformSangue = UnityRuntimeServices.GetProperty(sangue, "transform");
+		RuntimeServices.SetProperty(transformSangue, "parent", this.transform);
+		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(sangue, "transform", transformSangue)}));
 		rotation = Quaternion.AngleAxis(45f, new Vector3(0f, 0f, 1f));
-		obj = UnityEngine.Object.Instantiate(this.blood, this.transform.position, rotation);
-		Transform transform3 = this.transform;
-		object property3 = UnityRuntimeServices.GetProperty(obj, "transform");
-		RuntimeServices.SetProperty(property3, "parent", transform3);
-		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(obj, "transform", property3)}));
+		sangue = UnityEngine.Object.Instantiate(this.blood, this.transform.position, rotation);
+		transformSangue = UnityRuntimeServices.GetProperty(sangue, "transform");
+		RuntimeServices.SetProperty(transformSangue, "parent", this.transform);
+		UnityRuntimeServices.PropagateValueTypeChanges((new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(sangue, "transform", transformSangue)}));
 		// Set last, so the flight and the "dead" trigger branch apply only after the effects are
 		// spawned.
 		PlayerMoves.morto = true;
