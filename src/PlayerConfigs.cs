@@ -36,19 +36,15 @@ public class PlayerConfigs : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		int num;
-		Component[] components;
-		num = 0;
-		components = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
-		for (int num2 = components.Length; num < num2; num++)
+		Component[] renderersSabre = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
+		for (int indice = 0; indice < renderersSabre.Length; indice++)
 		{
-			((Renderer)components[num]).enabled = false;
+			((Renderer)renderersSabre[indice]).enabled = false;
 		}
-		int num3 = 0;
-		Component[] components2 = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
-		for (int num4 = components2.Length; num3 < num4; num3++)
+		Component[] renderersAnel = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
+		for (int indice = 0; indice < renderersAnel.Length; indice++)
 		{
-			((Renderer)components2[num3]).enabled = false;
+			((Renderer)renderersAnel[indice]).enabled = false;
 		}
 	}
 
@@ -98,9 +94,9 @@ public class PlayerConfigs : MonoBehaviour
 	/// Modes are 1 = fire, 2 = saber, 3 = ring; any other value does nothing. The comparison goes
 	/// through the Boo runtime because the parameter is an object.
 	/// </summary>
-	public virtual void Equipa(object i)
+	public virtual void Equipa(object modo)
 	{
-		if (RuntimeServices.EqualityOperator(i, 1))
+		if (RuntimeServices.EqualityOperator(modo, 1))
 		{
 			// Tag and ghost state are reset here because ring mode changes them to "Ghost".
 			this.transform.tag = "Player";
@@ -115,26 +111,23 @@ public class PlayerConfigs : MonoBehaviour
 			this.transform.Find("Main Camera").audio.Play();
 			((HandsMoveSaber)this.transform.Find("handsSaber").GetComponent(typeof(HandsMoveSaber))).SaberOff();
 			((HandsMoveRing)this.transform.Find("handsRing").GetComponent(typeof(HandsMoveRing))).SetOff();
-			int num = 0;
-			Component[] components = this.transform.Find("hands2").GetComponentsInChildren(typeof(Renderer));
-			for (int num2 = components.Length; num < num2; num++)
+			Component[] renderersTocha = this.transform.Find("hands2").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersTocha.Length; indice++)
 			{
-				((Renderer)components[num]).enabled = true;
+				((Renderer)renderersTocha[indice]).enabled = true;
 			}
-			int num3 = 0;
-			Component[] components2 = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
-			for (int num4 = components2.Length; num3 < num4; num3++)
+			Component[] renderersSabre = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersSabre.Length; indice++)
 			{
-				((Renderer)components2[num3]).enabled = false;
+				((Renderer)renderersSabre[indice]).enabled = false;
 			}
-			int num5 = 0;
-			Component[] components3 = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
-			for (int num6 = components3.Length; num5 < num6; num5++)
+			Component[] renderersAnel = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersAnel.Length; indice++)
 			{
-				((Renderer)components3[num5]).enabled = false;
+				((Renderer)renderersAnel[indice]).enabled = false;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(i, 2))
+		else if (RuntimeServices.EqualityOperator(modo, 2))
 		{
 			this.transform.tag = "Player";
 			((PlayerMoves)this.transform.GetComponent(typeof(PlayerMoves))).setIsGhost(false);
@@ -148,26 +141,23 @@ public class PlayerConfigs : MonoBehaviour
 			this.transform.Find("Main Camera").audio.Stop();
 			((HandsMoveRing)this.transform.Find("handsRing").GetComponent(typeof(HandsMoveRing))).SetOff();
 			((HandsMoveSaber)this.transform.Find("handsSaber").GetComponent(typeof(HandsMoveSaber))).SaberOn();
-			int num = 0;
-			Component[] components = this.transform.Find("hands2").GetComponentsInChildren(typeof(Renderer));
-			for (int num2 = components.Length; num < num2; num++)
+			Component[] renderersTocha = this.transform.Find("hands2").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersTocha.Length; indice++)
 			{
-				((Renderer)components[num]).enabled = false;
+				((Renderer)renderersTocha[indice]).enabled = false;
 			}
-			int num3 = 0;
-			Component[] components2 = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
-			for (int num4 = components2.Length; num3 < num4; num3++)
+			Component[] renderersSabre = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersSabre.Length; indice++)
 			{
-				((Renderer)components2[num3]).enabled = true;
+				((Renderer)renderersSabre[indice]).enabled = true;
 			}
-			int num5 = 0;
-			Component[] components3 = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
-			for (int num6 = components3.Length; num5 < num6; num5++)
+			Component[] renderersAnel = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersAnel.Length; indice++)
 			{
-				((Renderer)components3[num5]).enabled = false;
+				((Renderer)renderersAnel[indice]).enabled = false;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(i, 3))
+		else if (RuntimeServices.EqualityOperator(modo, 3))
 		{
 			// The "Ghost" tag and ghost flag are set together so both the tag checks and the scene
 			// manager see ring mode.
@@ -179,23 +169,20 @@ public class PlayerConfigs : MonoBehaviour
 			this.transform.Find("Main Camera").audio.Stop();
 			((HandsMoveSaber)this.transform.Find("handsSaber").GetComponent(typeof(HandsMoveSaber))).SaberOff();
 			((HandsMoveRing)this.transform.Find("handsRing").GetComponent(typeof(HandsMoveRing))).SetOn();
-			int num = 0;
-			Component[] components = this.transform.Find("hands2").GetComponentsInChildren(typeof(Renderer));
-			for (int num2 = components.Length; num < num2; num++)
+			Component[] renderersTocha = this.transform.Find("hands2").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersTocha.Length; indice++)
 			{
-				((Renderer)components[num]).enabled = false;
+				((Renderer)renderersTocha[indice]).enabled = false;
 			}
-			int num3 = 0;
-			Component[] components2 = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
-			for (int num4 = components2.Length; num3 < num4; num3++)
+			Component[] renderersSabre = this.transform.Find("handsSaber").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersSabre.Length; indice++)
 			{
-				((Renderer)components2[num3]).enabled = false;
+				((Renderer)renderersSabre[indice]).enabled = false;
 			}
-			int num5 = 0;
-			Component[] components3 = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
-			for (int num6 = components3.Length; num5 < num6; num5++)
+			Component[] renderersAnel = this.transform.Find("handsRing").GetComponentsInChildren(typeof(Renderer));
+			for (int indice = 0; indice < renderersAnel.Length; indice++)
 			{
-				((Renderer)components3[num5]).enabled = true;
+				((Renderer)renderersAnel[indice]).enabled = true;
 			}
 		}
 	}
