@@ -202,7 +202,6 @@ public class MinotauroMoves : MonoBehaviour
 	}
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		var doNothing = true;
 		if(hp > 0)
 		{
 			if(other.gameObject.tag == "LightSaber")
@@ -264,8 +263,7 @@ public class MinotauroMoves : MonoBehaviour
 			}
 			else if(other.gameObject.tag == "Chest")
 			{
-				// doNothing is always true, so this only tests that the monster is falling.
-				if(caindo == doNothing)
+				if(caindo)
 				{
 					
 					this.animation.Play("Aterrisa");		
@@ -281,7 +279,7 @@ public class MinotauroMoves : MonoBehaviour
 			{
 				// aterrisado keeps the floor landing to one time, since the floor trigger may fire
 				// repeatedly during the fall.
-				if(caindo == doNothing && !aterrisado)
+				if(caindo && !aterrisado)
 				{
 					aterrisado = true;
 					this.animation.Play("Aterrisa");
@@ -498,10 +496,9 @@ public class MinotauroMoves : MonoBehaviour
 		// the Chest or Piso trigger.
 		if(this.transform.position.y <= -0.5f)
 		{
-			var tmp = -0.5f;
-			var tmp1 = this.transform.position;
-			tmp1.y = tmp;
-			this.transform.position = tmp1;
+			var posicao = this.transform.position;
+			posicao.y = -0.5f;
+			this.transform.position = posicao;
 		}
 		else
 		{
@@ -702,10 +699,9 @@ public class MinotauroMoves : MonoBehaviour
 	}
 	public virtual void StartWalking()
 	{
-		var tmp = alturaY;
-		var tmp1 = this.transform.position;
-		tmp1.y = tmp;
-		this.transform.position = tmp1;
+		var posicao = this.transform.position;
+		posicao.y = alturaY;
+		this.transform.position = posicao;
 		EncontraPosicaoAtual();	
 		caindo = false;
 		// Polling every 0.05 s is harmless since IniciaMovimento returns while a step is still in
@@ -717,10 +713,9 @@ public class MinotauroMoves : MonoBehaviour
 	}
 	public virtual void GoBerserk()
 	{
-		var tmp = alturaY;
-		var tmp1 = this.transform.position;
-		tmp1.y = tmp;
-		this.transform.position = tmp1;
+		var posicao = this.transform.position;
+		posicao.y = alturaY;
+		this.transform.position = posicao;
 		alertRoar.Play();
 		tempoAlerta = tempoFimAlerta;
 		// When the scene reports a ghost state, the monster lands and roars but does not go
