@@ -18,10 +18,10 @@ public class ChestEnemy : MonoBehaviour {
 	{
 		animation.Play( "Fechado" );
 		// The AudioSource components must be in the order blood, battle music, victory music.
-		sons = ((Array) ((System.Array) (GetComponents( typeof(AudioSource) ))));
-		ChestEnemy.bloodySound = ((AudioSource) ((((object) (sons[0])) is AudioSource) ? ((object) (sons[0])) : Boo.Lang.Runtime.RuntimeServices.Coerce( sons[0], typeof(AudioSource) )) );
-		ChestEnemy.battleMusic = ((AudioSource) ((((object) (sons[1])) is AudioSource) ? ((object) (sons[1])) : Boo.Lang.Runtime.RuntimeServices.Coerce( sons[1], typeof(AudioSource) )) );
-		ChestEnemy.victoryMusic = ((AudioSource) ((((object) (sons[2])) is AudioSource) ? ((object) (sons[2])) : Boo.Lang.Runtime.RuntimeServices.Coerce( sons[2], typeof(AudioSource) )) );
+		sons = GetComponents( typeof(AudioSource) );
+		ChestEnemy.bloodySound = (AudioSource)sons[0];
+		ChestEnemy.battleMusic = (AudioSource)sons[1];
+		ChestEnemy.victoryMusic = (AudioSource)sons[2];
 		ChestEnemy.estado = 0;
 	}
 	
@@ -81,7 +81,7 @@ public class ChestEnemy : MonoBehaviour {
 							ChestEnemy.battleMusic.Stop();
 							ChestEnemy.victoryMusic.Play();
 							// The victory music stops after 5 seconds.
-							Invoke( "CancelaMusica", ((float) (5)) );
+							Invoke( "CancelaMusica", 5 );
 						}
 					}
 				}

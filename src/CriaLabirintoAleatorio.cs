@@ -43,13 +43,13 @@ public class CriaLabirintoAleatorio : UnityEngine.MonoBehaviour
 		vertices_info = new UnityScript.Lang.Array();
 		// unidade and tamanhoPiso must be set before tamArvore is derived from them. For example,
 		// tamanhoPiso 40 and unidade 4 give a 10 by 10 grid.
-		CriaLabirintoAleatorio.unidade = ((SceneManagerScript)((UnityEngine.Component)sceneManager).GetComponent(typeof(SceneManagerScript))).getUnidade();
-		CriaLabirintoAleatorio.tamanhoPiso = ((SceneManagerScript)((UnityEngine.Component)sceneManager).GetComponent(typeof(SceneManagerScript))).getTamanho();
+		CriaLabirintoAleatorio.unidade = ((SceneManagerScript)sceneManager.GetComponent(typeof(SceneManagerScript))).getUnidade();
+		CriaLabirintoAleatorio.tamanhoPiso = ((SceneManagerScript)sceneManager.GetComponent(typeof(SceneManagerScript))).getTamanho();
 		CriaLabirintoAleatorio.tamArvore = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", CriaLabirintoAleatorio.tamanhoPiso, CriaLabirintoAleatorio.unidade);
 		// Reset because it is static and so survives a reload of the scene.
 		CriaLabirintoAleatorio.alturaFinal = 0;
-		((UnityEngine.Component)this).transform.position = new UnityEngine.Vector3(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", CriaLabirintoAleatorio.tamanhoPiso, 2f)), 0f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", CriaLabirintoAleatorio.tamanhoPiso, 2f)));
-		((UnityEngine.Component)this).transform.localScale = new UnityEngine.Vector3(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(CriaLabirintoAleatorio.tamanhoPiso), 1f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(CriaLabirintoAleatorio.tamanhoPiso));
+		this.transform.position = new UnityEngine.Vector3(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", CriaLabirintoAleatorio.tamanhoPiso, 2f)), 0f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", CriaLabirintoAleatorio.tamanhoPiso, 2f)));
+		this.transform.localScale = new UnityEngine.Vector3(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(CriaLabirintoAleatorio.tamanhoPiso), 1f, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(CriaLabirintoAleatorio.tamanhoPiso));
 		// The steps below depend on this order. The tree must exist before it is handed to the
 		// scene manager, the chest and objects are placed from that tree, and quebraParedes reads
 		// vertices_info to decide which walls to leave out.
@@ -64,15 +64,15 @@ public class CriaLabirintoAleatorio : UnityEngine.MonoBehaviour
 	}
 	public virtual void PosicionaBau()
 	{
-		((SceneManagerScript)((UnityEngine.Component)this.sceneManager).GetComponent(typeof(SceneManagerScript))).CriaBau();
+		((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).CriaBau();
 	}
 	public virtual void SetArvoreSceneManager()
 	{
-		((SceneManagerScript)((UnityEngine.Component)this.sceneManager).GetComponent(typeof(SceneManagerScript))).setArvore(CriaLabirintoAleatorio.vertices_info);
+		((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).setArvore(CriaLabirintoAleatorio.vertices_info);
 	}
 	public virtual void InstanciaObjetos()
 	{
-		((SceneManagerScript)((UnityEngine.Component)this.sceneManager).GetComponent(typeof(SceneManagerScript))).InstanciaObjetos();
+		((SceneManagerScript)this.sceneManager.GetComponent(typeof(SceneManagerScript))).InstanciaObjetos();
 	}
 	/// <summary>
 	/// Recursively carves one random self-avoiding path. limite is both the depth and the index of
@@ -242,7 +242,6 @@ public class CriaLabirintoAleatorio : UnityEngine.MonoBehaviour
 					{
 						filho
 					}, typeof(UnityEngine.MonoBehaviour));
-					CriaLabirintoAleatorio.vertices_info[vertice] = CriaLabirintoAleatorio.vertices_info[vertice];
 					this.adicionaFilho(vertice, filho);
 					return 1;
 				}
@@ -365,7 +364,7 @@ public class CriaLabirintoAleatorio : UnityEngine.MonoBehaviour
 		// because it has no successor on the path.
 		while (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", indice, Boo.Lang.Runtime.RuntimeServices.Len(this.vertices) - 1)))
 		{
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", indice, ((System.Collections.ICollection)CriaLabirintoAleatorio.vertices_info).Count)))
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", indice, CriaLabirintoAleatorio.vertices_info.Count)))
 			{
 				CriaLabirintoAleatorio.vertices_info[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(indice)] = new object[]
 				{

@@ -23,7 +23,7 @@ public class HandsMoveSaber : MonoBehaviour
     {
         // The component order decides each sound's role: index 0 is ignition, 1 is the hum and 2
         // is the swing. There must be at least three AudioSources, or the indexing fails.
-        sons = (UnityScript.Lang.Array)(System.Array)GetComponents(typeof(AudioSource));
+        sons = GetComponents(typeof(AudioSource));
         saberOn = (AudioSource)sons[1];
         saberSwing = (AudioSource)sons[2];
         saberIgnition = (AudioSource)sons[0];

@@ -34,7 +34,7 @@ public class HouseActions : MonoBehaviour
     {
         // It starts in state 2, which goes from bed to sofa.
         HouseActions.estado = 2;
-        HouseActions.sons = (UnityScript.Lang.Array)(System.Array)transform.Find("Musica").GetComponents(typeof(AudioSource));
+        HouseActions.sons = transform.Find("Musica").GetComponents(typeof(AudioSource));
     }
 
     public virtual void Update()

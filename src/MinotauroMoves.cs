@@ -136,7 +136,7 @@ public class MinotauroMoves : MonoBehaviour
 		playerMoves = new Array();
 		// The AudioSource order on the GameObject matters: 0 stomp, 1 alert roar, 2 and 3 random
 		// roars, 5 punch, 6 fall, 7 die, 8 hit, 9 doubt. At least ten sources are required.
-		sons = (Array)(System.Array)this.GetComponents(typeof(AudioSource));
+		sons = this.GetComponents(typeof(AudioSource));
 		stompSound = ((AudioSource)sons[0]);
 		alertRoar = ((AudioSource)sons[1]);
 		dieSound = ((AudioSource)sons[7]);

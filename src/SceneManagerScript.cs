@@ -120,7 +120,7 @@ public class SceneManagerScript : MonoBehaviour
 	{
 		// This places the portal over the centre of the first cell, at (2.5, 3, 2.5) with unidade
 		// 5.
-		Object.Instantiate(portal, new Vector3((float)unidade / 2f, 3f, (float)unidade / 2f), Quaternion.AngleAxis(270f, Vector3.right));
+		Object.Instantiate(portal, new Vector3(unidade / 2f, 3f, unidade / 2f), Quaternion.AngleAxis(270f, Vector3.right));
 	}
 
 	public virtual void CriaBau()
@@ -153,9 +153,9 @@ public class SceneManagerScript : MonoBehaviour
 				// Fields 5 and 6 are grid x and z. The cell centre is cell * unidade + unidade /
 				// 2, so with unidade 5, cell 3 maps to 17.5.
 				Vector3 local = new Vector3(
-					RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", posicao[0], unidade), (float)unidade / 2f)),
+					RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", posicao[0], unidade), unidade / 2f)),
 					0.5f,
-					RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", posicao[1], unidade), (float)unidade / 2f)));
+					RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", posicao[1], unidade), unidade / 2f)));
 				// The chest is turned toward whichever neighbouring side its parent (field 1) lies
 				// on, so it faces the way in.
 				if (Compara("op_GreaterThan", Campo(pai, 5), Campo(i, 5)))
@@ -224,8 +224,8 @@ public class SceneManagerScript : MonoBehaviour
 		if (Compara("op_GreaterThan", Campo(escolhida, 1), 0))
 		{
 			int pai = RuntimeServices.UnboxInt32(Campo(escolhida, 1));
-			float x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (float)unidade / 2f, RuntimeServices.InvokeBinaryOperator("op_Multiply", Campo(escolhida, 5), unidade)));
-			float z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (float)unidade / 2f, RuntimeServices.InvokeBinaryOperator("op_Multiply", Campo(escolhida, 6), unidade)));
+			float x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", unidade / 2f, RuntimeServices.InvokeBinaryOperator("op_Multiply", Campo(escolhida, 5), unidade)));
+			float z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", unidade / 2f, RuntimeServices.InvokeBinaryOperator("op_Multiply", Campo(escolhida, 6), unidade)));
 			if (posicao == 0)
 			{
 				Object.Instantiate(lightSaber, new Vector3(x, alturaY, z), Quaternion.AngleAxis(-90f, Vector3.up));
