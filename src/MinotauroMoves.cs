@@ -382,7 +382,6 @@ public class MinotauroMoves : MonoBehaviour
 				// A copy of the first seven fields is stored so Vizinho and the trail lookup read
 				// a stable snapshot.
 				posicaoAtual[0] = new object[] {(celula[0]),(celula[1]),(celula[2]),(celula[3]),(celula[4]),(celula[5]),(celula[6])};
-				UnityRuntimeServices.Update(enumerador, bloco);
 				break;
 			}
 		}

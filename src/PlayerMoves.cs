@@ -310,7 +310,6 @@ public class PlayerMoves : MonoBehaviour
 			{
 				1
 			})), "]"));
-			current = UnityRuntimeServices.Update(enumerator, current);
 		}
 	}
 

@@ -137,12 +137,6 @@ namespace UnityScript.Lang
 			return ((IEnumerable)collection).GetEnumerator();
 		}
 
-		/// <summary>The loop variable's new value; it writes nothing back into the collection.</summary>
-		public static object Update(IEnumerator enumerator, object newValue)
-		{
-			return newValue;
-		}
-
 		/// <summary>Writes each changed value-type member back into the object it was read from.</summary>
 		public static void PropagateValueTypeChanges(ValueTypeChange[] changes)
 		{
